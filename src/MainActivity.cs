@@ -88,6 +88,7 @@ namespace TordeRix.Android
 
             };
 
+			ControlLicence();
 			GotToLoginPage();
 
 		}

@@ -384,46 +384,46 @@ namespace TordeRix.Android {
 		public class Id {
 			
 			// aapt resource value: 0x7f080020
-			public const int ButtonAccessWay = 2131230752;
+			public const int moyensAccesButton = 2131230752;
 			
 			// aapt resource value: 0x7f080021
-			public const int ButtonCodes = 2131230753;
+			public const int codeButton = 2131230753;
 			
 			// aapt resource value: 0x7f080022
-			public const int ButtonInstructions = 2131230754;
+			public const int consignesButton = 2131230754;
 			
 			// aapt resource value: 0x7f08002b
-			public const int ButtonPhoto = 2131230763;
+			public const int photoButton = 2131230763;
 			
 			// aapt resource value: 0x7f08001e
-			public const int Button_CallEmergency = 2131230750;
+			public const int emergencyCallButton = 2131230750;
 			
 			// aapt resource value: 0x7f08001d
-			public const int Button_CallPlatform = 2131230749;
+			public const int platformPhoneButton = 2131230749;
 			
 			// aapt resource value: 0x7f08001b
-			public const int Button_Exit = 2131230747;
+			public const int logOffButton = 2131230747;
 			
 			// aapt resource value: 0x7f080017
-			public const int Button_Mission01 = 2131230743;
+			public const int missionButton01 = 2131230743;
 			
 			// aapt resource value: 0x7f080018
-			public const int Button_Mission02 = 2131230744;
+			public const int missionButton02 = 2131230744;
 			
 			// aapt resource value: 0x7f080019
-			public const int Button_Mission03 = 2131230745;
+			public const int missionButton03 = 2131230745;
 			
 			// aapt resource value: 0x7f08002c
-			public const int Button_TakeService = 2131230764;
+			public const int takeServiceButton = 2131230764;
 			
 			// aapt resource value: 0x7f080027
-			public const int EditText_CallingCard = 2131230759;
+			public const int callingcardText = 2131230759;
 			
 			// aapt resource value: 0x7f08002a
-			public const int EditText_UserText = 2131230762;
+			public const int userText = 2131230762;
 			
 			// aapt resource value: 0x7f08002e
-			public const int MapViewContainer = 2131230766;
+			public const int mapContainer = 2131230766;
 			
 			// aapt resource value: 0x7f080005
 			public const int adjust_height = 2131230725;
@@ -435,16 +435,16 @@ namespace TordeRix.Android {
 			public const int auto = 2131230730;
 			
 			// aapt resource value: 0x7f080023
-			public const int buttonEndService = 2131230755;
+			public const int endMissionButton = 2131230755;
 			
 			// aapt resource value: 0x7f080014
-			public const int button_login = 2131230740;
+			public const int loginButton = 2131230740;
 			
 			// aapt resource value: 0x7f08000b
 			public const int dark = 2131230731;
 			
 			// aapt resource value: 0x7f080013
-			public const int editText1 = 2131230739;
+			public const int editText = 2131230739;
 			
 			// aapt resource value: 0x7f080025
 			public const int frameLayout1 = 2131230757;
@@ -519,7 +519,7 @@ namespace TordeRix.Android {
 			public const int textView1 = 2131230735;
 			
 			// aapt resource value: 0x7f08002d
-			public const int textView_waitGPS_TakeService = 2131230765;
+			public const int gpsLabel = 2131230765;
 			
 			// aapt resource value: 0x7f080009
 			public const int wide = 2131230729;
