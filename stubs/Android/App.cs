@@ -176,7 +176,7 @@ namespace Android.App
 
 		public void StopSelf()
 		{
-			var record = Device.Services.Values.First(r => r.Service == this);
+			var record = Device.Services[GetType()];
 			record.Started = false;
 			Device.EndIfUnused(record);
 		}

@@ -172,7 +172,7 @@ namespace Android
 						notes.Add("usage: gps LAT LNG [ACCURACY]");
 					else
 					{
-						var values = (arg(1) + " " + arg(2)).Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(v => double.Parse(v, CultureInfo.InvariantCulture)).ToArray();
+						var values = line.Split(' ', StringSplitOptions.RemoveEmptyEntries).Skip(1).Select(v => double.Parse(v, CultureInfo.InvariantCulture)).ToArray();
 						var fix = new Location(LocationManager.GpsProvider) { Latitude = values[0], Longitude = values[1], Accuracy = values.Length > 2 ? (float)values[2] : 5 };
 						Post(() => { foreach (var listener in LocationManager.Listeners.ToList()) listener.OnLocationChanged(fix); });
 					}
