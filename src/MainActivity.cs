@@ -25,7 +25,7 @@ namespace TordeRix.Android
 	[Activity(Label = "Sécurité Mobile", MainLauncher = true, Icon = "@drawable/icon", Theme = "@android:style/Theme.NoTitleBar", ScreenOrientation = ScreenOrientation.Portrait)]
 	public class MainActivity : Activity
 	{
-		public static string ServiceAddress = "http://www.mission-server.example/SecuriteMobile/WebServices.php";
+		public static string ServiceAddress = "https://www.mission-server.example/SecuriteMobile/WebServices.php";
 		public static string ErrorMessage_UnableToContactServeur = "Impossible de contacter le serveur";
 
 		bool _serviceLocationEnable = false;
@@ -62,11 +62,13 @@ namespace TordeRix.Android
 		Location _locationThreeMinuteAgo = null;
 		double _previousLocationTime;
 
+		EventHandler<ServiceConnectedEventArgs> _locationServiceConnected;
+
 		protected override void OnCreate(Bundle bundle)
 		{
 			base.OnCreate(bundle);
 
-            App.Current.LocationServiceConnected += (object sender, ServiceConnectedEventArgs e) => 
+            _locationServiceConnected = (object sender, ServiceConnectedEventArgs e) => 
             {
             	//check is GPS is enable
                 if (!App.Current.LocationService.IsGPSEnable)
@@ -87,10 +89,18 @@ namespace TordeRix.Android
                 App.Current.LocationService.LocationChanged += HandleLocationChanged;
 
             };
+            App.Current.LocationServiceConnected += _locationServiceConnected;
 
 			ControlLicence();
 			GotToLoginPage();
 
+		}
+		protected override void OnDestroy()
+		{
+			App.Current.LocationServiceConnected -= _locationServiceConnected;
+			if (App.Current.LocationService != null)
+				App.Current.LocationService.LocationChanged -= HandleLocationChanged;
+			base.OnDestroy();
 		}
 		void ControlLicence()
 		{
@@ -593,7 +603,9 @@ namespace TordeRix.Android
 
 		string GetLocationFormated(Location location)
 		{
-			return "{lat:" + location.Latitude + "lng:" + location.Longitude + "}";
+			if (location == null)
+				return "EMPTY";
+			return "{lat:" + location.Latitude.ToString(CultureInfo.InvariantCulture) + "lng:" + location.Longitude.ToString(CultureInfo.InvariantCulture) + "}";
 		}
 
 
@@ -628,7 +640,7 @@ namespace TordeRix.Android
 				var repList = new List<Tuple<string,string>>();
 				foreach(var v in values4)
 				{
-					var values2 = v.Split('=');
+					var values2 = v.Split(new[] { '=' }, 2);
 					if(values2.Length == 2)
 						repList.Add(new Tuple<string, string>(values2[0], values2[1]));
 				}
@@ -644,39 +656,50 @@ namespace TordeRix.Android
 					_lastLocation = e.Location;
 					UpdateUIGPSState();
 
-					// Send location to Sécurité Mobile server
-					var updateLocationParsedRep = CallWebService("UpdateLocation", new Tuple<string, string>("missionId", MissionID), new Tuple<string, string>("location", GetLocationFormated(_lastLocation)));
-					var updateLocatationState = updateLocationParsedRep.FirstOrDefault(p => p.Item1 == "state");
-					if(updateLocatationState == null || updateLocatationState.Item2 == "error")
+					// Send location to Sécurité Mobile server, off the UI thread
+					var task = new Task(() =>
 					{
-						var message = updateLocationParsedRep.FirstOrDefault(p => p.Item1 == "message");
-						ShowError("Erreur", message == null ? ErrorMessage_UnableToContactServeur : message.Item2);
-						return;
-					}
-
-					if(_actulViewId == Resource.Layout.TakeServicePage && _lastLocation.Accuracy < 20)
-					{
-						if(_locationThreeMinuteAgo == null)
+						var updateLocationParsedRep = CallWebService("UpdateLocation", new Tuple<string, string>("missionId", MissionID), new Tuple<string, string>("location", GetLocationFormated(e.Location)));
+						RunOnUiThread(() =>
 						{
-							_locationThreeMinuteAgo = _lastLocation;
-							_previousLocationTime = DateTime.Now.TimeOfDay.TotalMinutes;
-						}
-						else
-						{
-							if(DateTime.Now.TimeOfDay.TotalMinutes >= _previousLocationTime + 3)
+							var updateLocatationState = updateLocationParsedRep.FirstOrDefault(p => p.Item1 == "state");
+							if(updateLocatationState != null && updateLocatationState.Item2 == "error")
 							{
+								var message = updateLocationParsedRep.FirstOrDefault(p => p.Item1 == "message");
+								ShowError("Erreur", message == null ? ErrorMessage_UnableToContactServeur : message.Item2);
+								return;
+							}
 
-								if(_locationThreeMinuteAgo.DistanceTo(_lastLocation) < 3)
+							if(_actulViewId == Resource.Layout.TakeServicePage && e.Location.Accuracy < 20)
+							{
+								if(_locationThreeMinuteAgo == null)
 								{
-									CallWebService("AlertNoMovement", new Tuple<string, string>("missionId", MissionID), new Tuple<string, string>("location", GetLocationFormated(_lastLocation)));
+									_locationThreeMinuteAgo = e.Location;
+									_previousLocationTime = TimeSpan.FromTicks(DateTime.UtcNow.Ticks).TotalMinutes;
+								}
+								else
+								{
+									if(TimeSpan.FromTicks(DateTime.UtcNow.Ticks).TotalMinutes >= _previousLocationTime + 3)
+									{
+
+										if(_locationThreeMinuteAgo.DistanceTo(e.Location) < 3)
+										{
+											var alertTask = new Task(() =>
+											{
+												CallWebService("AlertNoMovement", new Tuple<string, string>("missionId", MissionID), new Tuple<string, string>("location", GetLocationFormated(e.Location)));
+											});
+											alertTask.Start();
+										}
+
+										_locationThreeMinuteAgo = e.Location;
+										_previousLocationTime = TimeSpan.FromTicks(DateTime.UtcNow.Ticks).TotalMinutes;
+									}
 								}
 
-								_locationThreeMinuteAgo = _lastLocation;
-								_previousLocationTime = DateTime.Now.TimeOfDay.TotalMinutes;
 							}
-						}
-
-					}
+						});
+					});
+					task.Start();
 						
 				});
 		}

@@ -44,7 +44,7 @@ namespace MissionAgent.Tests
 			Assert.Contains("gpsLabel \"En attente du GPS…\"\n", screen);
 			Assert.Contains("takeServiceButton \"Prise de service\" disabled\n", screen);
 			Assert.Contains("dialog \"Moyens d'accès\": \"Porte de service côté cour\"", run.Do("tap moyensAccesButton"));
-			Assert.Contains("intent android.intent.action.VIEW http://photos.example/101.jpg\n", run.Do("press ok", "tap photoButton"));
+			Assert.Contains("intent android.intent.action.VIEW http://photos.example/101.jpg?size=large\n", run.Do("press ok", "tap photoButton"));
 
 			screen = run.Do("gps 45.7641 4.8358");
 			Assert.Contains("gpsLabel \"En attente du GPS…\" gone\n", screen);
@@ -69,16 +69,16 @@ namespace MissionAgent.Tests
 		public void EndMission_SendsTheReport_ThenLogsIntoTheNextOpenMission_ElseLoginPage()
 		{
 			using var run = new PhoneRun();
-			var screen = run.Do("type editText A1", "tap loginButton", "tap logOffButton", "type editText B2", "tap loginButton", "gps 45.77 4.85",
+			var screen = run.Do("type editText A1", "tap loginButton", "tap logOffButton", "type editText B2", "tap loginButton",
 				"touch callingcardText", "type callingcardText Boîte aux lettres", "tap endMissionButton");
 			Assert.Contains("dialog \"Fin de service\"", screen);
 			screen = run.Do("press Oui");
 			Assert.Contains("dialog \"Mission validée\"", screen);
 			Assert.Contains("] TakeServicePage\n", screen);
-			Assert.Contains("EndService missionId=102 location={lat:45.77lng:4.85} usertext=Remarques callingcardtext=Boîte aux lettres", run.Calls);
+			Assert.Contains("EndService missionId=102 location=EMPTY usertext=Remarques callingcardtext=Boîte aux lettres", run.Calls);
 			Assert.Equal("Login codemission=A1", run.Calls.Last());
 
-			screen = run.Do("press ok", "tap takeServiceButton", "press Oui", "touch userText", "touch callingcardText", "type callingcardText Sous la porte",
+			screen = run.Do("press ok", "gps 45.77 4.85", "tap takeServiceButton", "press Oui", "touch userText", "touch callingcardText", "type callingcardText Sous la porte",
 				"tap endMissionButton", "press Oui");
 			Assert.Contains("] LoginPage\n", screen);
 			Assert.Equal("EndService missionId=101 location={lat:45.77lng:4.85} usertext=EMPTY callingcardtext=Sous la porte", run.Calls.Last());
@@ -116,6 +116,10 @@ namespace MissionAgent.Tests
 			run.Do("type editText B2", "tap loginButton", "gps 45.77 4.85 30", "gps 45.7702 4.8503");
 			Assert.Equal(new[] { "UpdateLocation missionId=102 location={lat:45.77lng:4.85}", "UpdateLocation missionId=102 location={lat:45.7702lng:4.8503}" },
 				run.Calls.Where(c => c.StartsWith("UpdateLocation")));
+			// A fix that can't be sent leaves the agent on the mission.
+			run.StopServer();
+			Assert.DoesNotContain("dialog", run.Do("gps 45.7703 4.8504"));
+			Assert.Contains("] MainPage\n", run.Screen);
 		}
 
 		[Fact]

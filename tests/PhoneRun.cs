@@ -31,6 +31,8 @@ namespace MissionAgent.Tests
 			var start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, StandardInputEncoding = new UTF8Encoding(false), StandardOutputEncoding = Encoding.UTF8 };
 			start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Phone.dll"));
 			start.ArgumentList.Add(Address);
+			// A phone set to French, as the agents' phones are.
+			start.Environment["LC_ALL"] = "fr_FR.UTF-8";
 			_phone = Process.Start(start);
 			Read();
 		}
@@ -58,6 +60,8 @@ namespace MissionAgent.Tests
 				screen.Append(line).Append('\n');
 			Screen = screen.ToString();
 		}
+
+		public void StopServer() => _server.Stop();
 
 		public void Dispose()
 		{

@@ -148,7 +148,8 @@ namespace Android.App
 
 		internal void Create() => OnCreate(null);
 		protected virtual void OnCreate(OS.Bundle savedInstanceState) { }
-		public virtual void OnBackPressed() => Finished = true;
+		protected virtual void OnDestroy() { }
+		public virtual void OnBackPressed() { Finished = true; OnDestroy(); }
 
 		public void SetContentView(int layoutResID)
 		{

@@ -119,7 +119,6 @@ namespace Android
 		// Starts the activity that [Activity] marks MainLauncher, then takes commands until the input ends.
 		public static int Boot(Assembly app, TextReader input, TextWriter output)
 		{
-			CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 			var launcher = app.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
 			UiThread = new Thread(Loop) { IsBackground = true };
 			UiThread.Start();
