@@ -80,7 +80,7 @@ namespace TordeRix.Android
 					{ 
 						var intent = new Intent("android.settings.LOCATION_SOURCE_SETTINGS");
 						StartActivity(intent);
-						GotToLoginPage();
+						GoToLoginPage();
 					});
 					alert.Show();
                     return;
@@ -92,7 +92,7 @@ namespace TordeRix.Android
             App.Current.LocationServiceConnected += _locationServiceConnected;
 
 			ControlLicence();
-			GotToLoginPage();
+			GoToLoginPage();
 
 		}
 		protected override void OnDestroy()
@@ -132,7 +132,7 @@ namespace TordeRix.Android
 
 			task.Start();
 		}
-		void GotToLoginPage()
+		void GoToLoginPage()
 		{
 			if(_serviceLocationEnable)
 			{
@@ -182,11 +182,11 @@ namespace TordeRix.Android
 		public override void OnBackPressed()
 		{
 			if(_actulViewId == Resource.Layout.MainPage)
-				GotToLoginPage();
+				GoToLoginPage();
 			else if(_actulViewId == Resource.Layout.LoginPage)
 				base.OnBackPressed();
 			else if(_actulViewId == Resource.Layout.TakeServicePage)
-				GotToLoginPage();
+				GoToLoginPage();
 		}
 
 		bool LogIn(string codeMission)
@@ -226,21 +226,21 @@ namespace TordeRix.Android
 
 				if(state.Item2 == "success_mission_already_started")
 				{
-					GotMainPage();
+					GoToMainPage();
 				}
 				else
 				{
-					GoToTakeServciePage();
+					GoToTakeServicePage();
 				}
 			}
 			return true;
 		}
-		void GoToTakeServciePage()
+		void GoToTakeServicePage()
 		{
 			_actulViewId = Resource.Layout.TakeServicePage;
 			SetContentView(_actulViewId);
 
-			InitilizeComonControls();
+			InitializeCommonControls();
 
 			_locationThreeMinuteAgo = null;
 
@@ -294,7 +294,7 @@ namespace TordeRix.Android
 						return;
 					}
 	
-					GotMainPage();
+					GoToMainPage();
 				});
 				alert.SetButton2("Annuler", (s2, args) => 
 				{ 
@@ -305,7 +305,7 @@ namespace TordeRix.Android
 
 			UpdateUIGPSState();
 		}
-		void InitilizeComonControls()
+		void InitializeCommonControls()
 		{
 			FindViewById<Button>(Resource.Id.emergencyCallButton).Click += (object sender, EventArgs e) => {
 
@@ -330,7 +330,7 @@ namespace TordeRix.Android
 
 			FindViewById<Button>(Resource.Id.logOffButton).Click += (object sender, EventArgs e) => {
 
-                    GotToLoginPage();
+                    GoToLoginPage();
 			};
 
 
@@ -416,12 +416,12 @@ namespace TordeRix.Android
 		}
 
 
-		void GotMainPage()
+		void GoToMainPage()
 		{
 			_actulViewId = Resource.Layout.MainPage;
 			SetContentView(_actulViewId);
 
-			InitilizeComonControls();
+			InitializeCommonControls();
 
 			FindViewById<Button>(Resource.Id.moyensAccesButton).Click += (object sender, EventArgs e) => {
 				ShowMsgBox("Moyens d'accès", AccessWay);
@@ -531,7 +531,7 @@ namespace TordeRix.Android
 			}
 			else
 			{
-				GotToLoginPage();
+				GoToLoginPage();
 			}
 
 
@@ -557,7 +557,7 @@ namespace TordeRix.Android
             });
 			alert.Show();
 
-			GotToLoginPage();
+			GoToLoginPage();
 		}
 
 		void ShowMsgBox(string title, string content)
