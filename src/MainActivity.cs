@@ -33,7 +33,7 @@ namespace TordeRix.Android
 		Location _lastLocation = null;
 
 		//identifie quel view est affichée
-		public int _actulViewId;
+		public int _currentViewId;
 		Button _buttonTakeService;
 
 		string _previousMissionCode = null;
@@ -141,8 +141,8 @@ namespace TordeRix.Android
 				_lastLocation = null;
 			}
 
-			_actulViewId = Resource.Layout.LoginPage;
-			SetContentView(_actulViewId);
+			_currentViewId = Resource.Layout.LoginPage;
+			SetContentView(_currentViewId);
 
 			var editTextCode = FindViewById<EditText>(Resource.Id.editText);
 			var loginButton = FindViewById<Button>(Resource.Id.loginButton);
@@ -181,11 +181,11 @@ namespace TordeRix.Android
 		}
 		public override void OnBackPressed()
 		{
-			if(_actulViewId == Resource.Layout.MainPage)
+			if(_currentViewId == Resource.Layout.MainPage)
 				GoToLoginPage();
-			else if(_actulViewId == Resource.Layout.LoginPage)
+			else if(_currentViewId == Resource.Layout.LoginPage)
 				base.OnBackPressed();
-			else if(_actulViewId == Resource.Layout.TakeServicePage)
+			else if(_currentViewId == Resource.Layout.TakeServicePage)
 				GoToLoginPage();
 		}
 
@@ -237,8 +237,8 @@ namespace TordeRix.Android
 		}
 		void GoToTakeServicePage()
 		{
-			_actulViewId = Resource.Layout.TakeServicePage;
-			SetContentView(_actulViewId);
+			_currentViewId = Resource.Layout.TakeServicePage;
+			SetContentView(_currentViewId);
 
 			InitializeCommonControls();
 
@@ -284,7 +284,7 @@ namespace TordeRix.Android
 				alert.SetMessage("Etes-vous certain?");
 				alert.SetButton("Oui", (s2, args) => 
 				{ 
-					var parsedRep = CallWebService("TakeService", new Tuple<string, string>("missionId", MissionID), new Tuple<string, string>("location", GetLocationFormated(_lastLocation)));
+					var parsedRep = CallWebService("TakeService", new Tuple<string, string>("missionId", MissionID), new Tuple<string, string>("location", GetLocationFormatted(_lastLocation)));
 
 					var state = parsedRep.FirstOrDefault(p => p.Item1 == "state");
 					if(state == null || state.Item2 == "error")
@@ -418,8 +418,8 @@ namespace TordeRix.Android
 
 		void GoToMainPage()
 		{
-			_actulViewId = Resource.Layout.MainPage;
-			SetContentView(_actulViewId);
+			_currentViewId = Resource.Layout.MainPage;
+			SetContentView(_currentViewId);
 
 			InitializeCommonControls();
 
@@ -483,7 +483,7 @@ namespace TordeRix.Android
 							callingCardText = "EMPTY";
 						}
 
-						var parsedRep = CallWebService("EndService", new Tuple<string, string>("missionId", MissionID), new Tuple<string, string>("location", GetLocationFormated(_lastLocation)), new Tuple<string, string>("usertext", userText), new Tuple<string, string>("callingcardtext", callingCardText));
+						var parsedRep = CallWebService("EndService", new Tuple<string, string>("missionId", MissionID), new Tuple<string, string>("location", GetLocationFormatted(_lastLocation)), new Tuple<string, string>("usertext", userText), new Tuple<string, string>("callingcardtext", callingCardText));
 						var state = parsedRep.FirstOrDefault(p => p.Item1 == "state");
 						if(state == null || state.Item2 == "error")
 						{
@@ -517,17 +517,17 @@ namespace TordeRix.Android
 
 			_noMission03 = null;
 
-			string missionIndToForword = null;
+			string missionIdToForward = null;
 
 			if(!string.IsNullOrEmpty(_noMission02))
-				missionIndToForword = _noMission02;
+				missionIdToForward = _noMission02;
 
 			if(!string.IsNullOrEmpty(_noMission01))
-				missionIndToForword = _noMission01;
+				missionIdToForward = _noMission01;
 
-			if(!string.IsNullOrEmpty(missionIndToForword))
+			if(!string.IsNullOrEmpty(missionIdToForward))
 			{
-				LogIn(_codeMissionDictionary[missionIndToForword]);
+				LogIn(_codeMissionDictionary[missionIdToForward]);
 			}
 			else
 			{
@@ -539,7 +539,7 @@ namespace TordeRix.Android
 
 		void UpdateUIGPSState()
 		{
-			if (_actulViewId == Resource.Layout.TakeServicePage && _lastLocation != null && _buttonTakeService != null) {
+			if (_currentViewId == Resource.Layout.TakeServicePage && _lastLocation != null && _buttonTakeService != null) {
 				if (_buttonTakeService.Enabled == false) {
 					_buttonTakeService.Enabled = true;
 					FindViewById<TextView> (Resource.Id.gpsLabel).Visibility = ViewStates.Gone;
@@ -572,7 +572,7 @@ namespace TordeRix.Android
 		bool TakeService()
 		{
 
-			var parsedRep = CallWebService("TakeService", new Tuple<string, string>("missionId", MissionID), new Tuple<string, string>("location", GetLocationFormated(_lastLocation)));
+			var parsedRep = CallWebService("TakeService", new Tuple<string, string>("missionId", MissionID), new Tuple<string, string>("location", GetLocationFormatted(_lastLocation)));
 				
 			var state = parsedRep.FirstOrDefault(p => p.Item1 == "state");
 			if(state == null || state.Item2 == "error")
@@ -588,7 +588,7 @@ namespace TordeRix.Android
 
 		bool EndService()
 		{
-			var parsedRep = CallWebService("EndService", new Tuple<string, string>("missionId", MissionID), new Tuple<string, string>("location", GetLocationFormated(_lastLocation)));
+			var parsedRep = CallWebService("EndService", new Tuple<string, string>("missionId", MissionID), new Tuple<string, string>("location", GetLocationFormatted(_lastLocation)));
 				
 			var state = parsedRep.FirstOrDefault(p => p.Item1 == "state");
 			if(state == null || state.Item2 == "error")
@@ -601,7 +601,7 @@ namespace TordeRix.Android
 			return true;
 		}
 
-		string GetLocationFormated(Location location)
+		string GetLocationFormatted(Location location)
 		{
 			if (location == null)
 				return "EMPTY";
@@ -636,13 +636,13 @@ namespace TordeRix.Android
 
 				}
 
-				var values4 = rep.Split(';');
+				var fields = rep.Split(';');
 				var repList = new List<Tuple<string,string>>();
-				foreach(var v in values4)
+				foreach(var v in fields)
 				{
-					var values2 = v.Split(new[] { '=' }, 2);
-					if(values2.Length == 2)
-						repList.Add(new Tuple<string, string>(values2[0], values2[1]));
+					var keyValue = v.Split(new[] { '=' }, 2);
+					if(keyValue.Length == 2)
+						repList.Add(new Tuple<string, string>(keyValue[0], keyValue[1]));
 				}
 
 				return repList;
@@ -659,18 +659,18 @@ namespace TordeRix.Android
 					// Send location to Sécurité Mobile server, off the UI thread
 					var task = new Task(() =>
 					{
-						var updateLocationParsedRep = CallWebService("UpdateLocation", new Tuple<string, string>("missionId", MissionID), new Tuple<string, string>("location", GetLocationFormated(e.Location)));
+						var updateLocationParsedRep = CallWebService("UpdateLocation", new Tuple<string, string>("missionId", MissionID), new Tuple<string, string>("location", GetLocationFormatted(e.Location)));
 						RunOnUiThread(() =>
 						{
-							var updateLocatationState = updateLocationParsedRep.FirstOrDefault(p => p.Item1 == "state");
-							if(updateLocatationState != null && updateLocatationState.Item2 == "error")
+							var updateLocationState = updateLocationParsedRep.FirstOrDefault(p => p.Item1 == "state");
+							if(updateLocationState != null && updateLocationState.Item2 == "error")
 							{
 								var message = updateLocationParsedRep.FirstOrDefault(p => p.Item1 == "message");
 								ShowError("Erreur", message == null ? ErrorMessage_UnableToContactServeur : message.Item2);
 								return;
 							}
 
-							if(_actulViewId == Resource.Layout.TakeServicePage && e.Location.Accuracy < 20)
+							if(_currentViewId == Resource.Layout.TakeServicePage && e.Location.Accuracy < 20)
 							{
 								if(_locationThreeMinuteAgo == null)
 								{
@@ -686,7 +686,7 @@ namespace TordeRix.Android
 										{
 											var alertTask = new Task(() =>
 											{
-												CallWebService("AlertNoMovement", new Tuple<string, string>("missionId", MissionID), new Tuple<string, string>("location", GetLocationFormated(e.Location)));
+												CallWebService("AlertNoMovement", new Tuple<string, string>("missionId", MissionID), new Tuple<string, string>("location", GetLocationFormatted(e.Location)));
 											});
 											alertTask.Start();
 										}
