@@ -191,47 +191,44 @@ namespace TordeRix.Android
 
 		bool LogIn(string codeMission)
 		{
-			using (WebClient client = new WebClient())
+			var parsedRep = CallWebService("Login", new Tuple<string, string>("codemission", codeMission));
+
+			var state = parsedRep.FirstOrDefault(p => p.Item1 == "state");
+			var missionId = parsedRep.FirstOrDefault(p => p.Item1 == "missionId");
+
+			if(state == null || state.Item2 == "error" || missionId == null)
 			{
-				var parsedRep = CallWebService("Login", new Tuple<string, string>("codemission", codeMission));
+				var message = parsedRep.FirstOrDefault(p => p.Item1 == "message");
+				ShowError("Erreur", message == null ? ErrorMessage_UnableToContactServeur : message.Item2);
+				CodeMission = null;
+				return false;
+			}
 
-				var state = parsedRep.FirstOrDefault(p => p.Item1 == "state");
-				var missionId = parsedRep.FirstOrDefault(p => p.Item1 == "missionId");
-
-				if(state == null || state.Item2 == "error" || missionId == null)
-				{
-					var message = parsedRep.FirstOrDefault(p => p.Item1 == "message");
-					ShowError("Erreur", message == null ? ErrorMessage_UnableToContactServeur : message.Item2);
-					CodeMission = null;
-					return false;
-				}
-
-				CodeMission = codeMission;
-				MissionID = missionId.Item2;
-				Instructions = parsedRep.FirstOrDefault(p => p.Item1 == "instruction").Item2.Replace ("\\n", "\n").Replace("#DOTCOMA#", ";");
-				AccessWay = parsedRep.FirstOrDefault(p => p.Item1 == "accessway").Item2.Replace ("\\n", "\n").Replace("#DOTCOMA#", ";");
-				Codes =  parsedRep.FirstOrDefault(p => p.Item1 == "codes").Item2.Replace ("\\n", "\n").Replace("#DOTCOMA#", ";");
-				Address = parsedRep.FirstOrDefault(p => p.Item1 == "address").Item2.Replace ("\\n", "\n").Replace("#DOTCOMA#", ";");
-				PlatformPhone = parsedRep.FirstOrDefault(p => p.Item1 == "platformPhone").Item2.Replace ("\\n", "\n").Replace("#DOTCOMA#", ";");
-				FinalClientName = parsedRep.FirstOrDefault(p => p.Item1 == "finalClientName").Item2.Replace ("\\n", "\n").Replace("#DOTCOMA#", ";");
-				MissionLocation = parsedRep.FirstOrDefault(p => p.Item1 == "missionLocation").Item2.Replace ("\\n", "\n").Replace("#DOTCOMA#", ";");
-				URLPhoto = parsedRep.FirstOrDefault(p => p.Item1 == "urlPhoto").Item2.Replace ("\\n", "\n").Replace("#DOTCOMA#", ";");
+			CodeMission = codeMission;
+			MissionID = missionId.Item2;
+			Instructions = parsedRep.FirstOrDefault(p => p.Item1 == "instruction").Item2.Replace ("\\n", "\n").Replace("#DOTCOMA#", ";");
+			AccessWay = parsedRep.FirstOrDefault(p => p.Item1 == "accessway").Item2.Replace ("\\n", "\n").Replace("#DOTCOMA#", ";");
+			Codes =  parsedRep.FirstOrDefault(p => p.Item1 == "codes").Item2.Replace ("\\n", "\n").Replace("#DOTCOMA#", ";");
+			Address = parsedRep.FirstOrDefault(p => p.Item1 == "address").Item2.Replace ("\\n", "\n").Replace("#DOTCOMA#", ";");
+			PlatformPhone = parsedRep.FirstOrDefault(p => p.Item1 == "platformPhone").Item2.Replace ("\\n", "\n").Replace("#DOTCOMA#", ";");
+			FinalClientName = parsedRep.FirstOrDefault(p => p.Item1 == "finalClientName").Item2.Replace ("\\n", "\n").Replace("#DOTCOMA#", ";");
+			MissionLocation = parsedRep.FirstOrDefault(p => p.Item1 == "missionLocation").Item2.Replace ("\\n", "\n").Replace("#DOTCOMA#", ";");
+			URLPhoto = parsedRep.FirstOrDefault(p => p.Item1 == "urlPhoto").Item2.Replace ("\\n", "\n").Replace("#DOTCOMA#", ";");
 
 
-				if(_serviceLocationEnable == false)
-				{
-					App.StartLocationService();
-					_serviceLocationEnable = true;
-				}
+			if(_serviceLocationEnable == false)
+			{
+				App.StartLocationService();
+				_serviceLocationEnable = true;
+			}
 
-				if(state.Item2 == "success_mission_already_started")
-				{
-					GoToMainPage();
-				}
-				else
-				{
-					GoToTakeServicePage();
-				}
+			if(state.Item2 == "success_mission_already_started")
+			{
+				GoToMainPage();
+			}
+			else
+			{
+				GoToTakeServicePage();
 			}
 			return true;
 		}
@@ -707,16 +704,15 @@ namespace TordeRix.Android
 		{
 			public void OnMapReady (GoogleMap map) 
 			{
-				string MissionLocationTmp = MainActivity.MissionLocation;
-				string finalLat = MissionLocationTmp.Substring (MissionLocationTmp.IndexOf("lat:")+4);
+				string finalLat = MainActivity.MissionLocation.Substring (MainActivity.MissionLocation.IndexOf("lat:")+4);
 				finalLat = finalLat.Substring (0, finalLat.IndexOf("lng:"));
-				string finalLong = MissionLocationTmp.Substring (MissionLocationTmp.IndexOf("lng:")+4);
+				string finalLong = MainActivity.MissionLocation.Substring (MainActivity.MissionLocation.IndexOf("lng:")+4);
 				finalLong = finalLong.Substring (0, finalLong.IndexOf("}"));
                 
-				double LONG = Convert.ToDouble(finalLong, System.Globalization.CultureInfo.InvariantCulture);
-				double LAT = Convert.ToDouble(finalLat, System.Globalization.CultureInfo.InvariantCulture);
+				double longitude = Convert.ToDouble(finalLong, CultureInfo.InvariantCulture);
+				double latitude = Convert.ToDouble(finalLat, CultureInfo.InvariantCulture);
 
-				LatLng latLng = new LatLng (LAT, LONG);
+				LatLng latLng = new LatLng (latitude, longitude);
 				CameraPosition.Builder builder = CameraPosition.InvokeBuilder ();
 				builder.Target (latLng);
 				builder.Zoom (15);
@@ -725,7 +721,7 @@ namespace TordeRix.Android
 				map.MoveCamera (cameraUpdate);
 				map.UiSettings.CompassEnabled = true;
 				map.MyLocationEnabled = true;
-				map.AddMarker(new MarkerOptions().SetPosition(new LatLng(LAT, LONG )).SetTitle(MainActivity.FinalClientName + " " + MainActivity.Address));
+				map.AddMarker(new MarkerOptions().SetPosition(new LatLng(latitude, longitude)).SetTitle(MainActivity.FinalClientName + " " + MainActivity.Address));
 			}
 		}
 	}
